@@ -1,11 +1,10 @@
 using VFramework;
-using Modules;
 
 namespace Statistics {
 	public class VStatistics : VModule {
 		public override string ModuleName {
 			get {
-				return VLocalizer.GetString("Statistics");
+				return VLoc.Get("Statistics");
 			}
 		}
 

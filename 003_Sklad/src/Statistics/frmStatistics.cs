@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Modules;
 using VFramework;
 using VFramework.Components;
 using VFramework.Dialogs;
@@ -56,18 +55,18 @@ namespace Statistics {
 		protected override void Localize() {
 			base.Localize();
 
-			this.pcProductsSoldQuantities.SeriesName = VLocalizer.GetString("Name");
-			this.pcProductsSoldQuantities.SeriesDataName = VLocalizer.GetString("Quantity");
+			this.pcProductsSoldQuantities.SeriesName = VLoc.Get("Name");
+			this.pcProductsSoldQuantities.SeriesDataName = VLoc.Get("Quantity");
 			
-			this.pcCustomersIncomeFrom.SeriesName = VLocalizer.GetString("Name");
-			this.pcCustomersIncomeFrom.SeriesDataName = VLocalizer.GetString("Income from");
+			this.pcCustomersIncomeFrom.SeriesName = VLoc.Get("Name");
+			this.pcCustomersIncomeFrom.SeriesDataName = VLoc.Get("Income from");
 		}
 
 		protected override void OnLoad(EventArgs e) {
 			base.OnLoad(e);
 			
 			// The table is looked up by its localized name, while its column names are fixed.
-			DataTable saleDetails = m_Module.DataSet.Tables[VLocalizer.GetString("Sale Details")];
+			DataTable saleDetails = m_Module.DataSet.Tables[VLoc.Get("Sale Details")];
 			this.m_SaleDetailsBarcodeIndex = saleDetails.Columns["Barcode"].Ordinal;
 			this.m_SaleDetailsNameIndex = saleDetails.Columns["Name"].Ordinal;
 			this.m_SaleDetailsQuantityIndex = saleDetails.Columns["Quantity"].Ordinal;
@@ -75,7 +74,7 @@ namespace Statistics {
 			this.m_ProductSalesQuantity = new DataView(saleDetails);
 			this.m_ProductSalesQuantity.Sort = "Barcode";
 			
-			DataTable sales = m_Module.DataSet.Tables[VLocalizer.GetString("Sales")];
+			DataTable sales = m_Module.DataSet.Tables[VLoc.Get("Sales")];
 			this.m_CustomerNameIndex = sales.Columns["Client"].Ordinal;
 			this.m_CustomerPaidIndex = sales.Columns["Paid"].Ordinal;
 
@@ -106,7 +105,7 @@ namespace Statistics {
 			// The two bounds of the selector mean the whole period and get a fixed caption rather
 			// than a date range.
 			if (fromDate == MinDate && toDate == MaxDate) {
-				lblPeriod.Text = VLocalizer.GetString("The whole period");
+				lblPeriod.Text = VLoc.Get("The whole period");
 				return;
 			}
 
@@ -132,7 +131,7 @@ namespace Statistics {
 				// A range starting in January and ending in the last month of the same year is
 				// shown as the year; the days are not checked here.
 				if (month == 1 && uiCulture.Calendar.GetMonthsInYear(year) == month2) {
-					this.lblPeriod.Text = VLocalizer.GetString("Year") + ": " + year;
+					this.lblPeriod.Text = VLoc.Get("Year") + ": " + year;
 					return;
 				}
 			}
@@ -183,7 +182,7 @@ namespace Statistics {
 					budget[i] = new VChartSeries(productInfo.Name);
 					budget[i].Data.Add(productInfo.Quantity);
 				} else if (i == TopRecordCount) {
-					budget[i] = new VChartSeries(VLocalizer.GetString("Other"));
+					budget[i] = new VChartSeries(VLoc.Get("Other"));
 					budget[i].Data.Add(productInfo.Quantity);
 				} else {
 					// Ranks beyond the tenth are added into the "Other" slice, e.g. ranks 11, 12
@@ -240,7 +239,7 @@ namespace Statistics {
 					budget[i] = new VChartSeries(incomeInfo.Name);
 					budget[i].Data.Add((double)incomeInfo.Paid);
 				} else if (i == TopRecordCount) {
-					budget[i] = new VChartSeries(VLocalizer.GetString("Other"));
+					budget[i] = new VChartSeries(VLoc.Get("Other"));
 					budget[i].Data.Add((double)incomeInfo.Paid);
 				} else {
 					hasOthers = true;
