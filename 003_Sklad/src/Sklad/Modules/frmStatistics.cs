@@ -129,6 +129,7 @@ namespace Sklad.Modules
             if (count == 0)
             {
                 pcProductsSoldQuantities.SetSeries(null);
+                pcProductsSoldQuantities.Tag = null;
                 return;
             }
 
@@ -192,6 +193,7 @@ namespace Sklad.Modules
             if (count == 0)
             {
                 pcProductsIncomeFrom.SetSeries(null);
+                pcProductsIncomeFrom.Tag = null;
                 return;
             }
 
@@ -252,6 +254,7 @@ namespace Sklad.Modules
             if (count == 0)
             {
                 pcCustomersIncomeFrom.SetSeries(null);
+                pcCustomersIncomeFrom.Tag = null;
                 return;
             }
 
