@@ -66,7 +66,7 @@ namespace VFramework.Components
             Invalidate();
         }
 
-        private string Label(VChartSeries series)
+        private string SliceText(VChartSeries series)
         {
             return series.Name + ": " + series.Total.ToString(NumberFormat);
         }
@@ -108,7 +108,7 @@ namespace VFramework.Components
             {
                 using (Brush brush = new SolidBrush(Color.FromArgb(Alpha, Palette[i % Palette.Length])))
                     g.FillRectangle(brush, ClientSize.Width - legendWidth, y, Font.Height, Font.Height);
-                TextRenderer.DrawText(g, Label(m_Series[i]), Font, new Point((int)(ClientSize.Width - legendWidth) + Font.Height + 4, (int)y), ForeColor);
+                TextRenderer.DrawText(g, SliceText(m_Series[i]), Font, new Point((int)(ClientSize.Width - legendWidth) + Font.Height + 4, (int)y), ForeColor);
             }
         }
 
@@ -129,7 +129,7 @@ namespace VFramework.Components
                     start += 360 * series.Total / total;
                     if (angle < start)
                     {
-                        text = Label(series);
+                        text = SliceText(series);
                         break;
                     }
                 }
