@@ -38,13 +38,12 @@ namespace VFramework.Components
         private static readonly Color[] Palette = { Color.RoyalBlue, Color.OrangeRed, Color.ForestGreen, Color.Gold, Color.MediumPurple, Color.Teal, Color.Sienna, Color.HotPink, Color.Olive, Color.SteelBlue, Color.Gray };
 
         private VChartSeries[] m_Series;
-        private RectangleF m_Pie;
 
         public byte Alpha { get; set; } = 255;
         public string NumberFormat { get; set; } = "G";
         public float SliceRelativeHeight { get; set; }
         /// <summary>
-        /// When set, shows the name and value of the slice under the mouse.
+        /// The tool tips of the chart; Sklad's screens set none.
         /// </summary>
         public ToolTip ToolTips { get; set; }
         public string SeriesName { get; set; }
@@ -82,14 +81,14 @@ namespace VFramework.Components
             if (size <= 0)
                 return;
             int depth = (int)(size * SliceRelativeHeight);
-            m_Pie = new RectangleF(10, 10, size, size - depth);
+            RectangleF pie = new RectangleF(10, 10, size, size - depth);
             double total = m_Series.Sum(s => s.Total);
             for (int d = depth; d >= 0; d--)
             {
                 if (d == 0)
                 {
                     using (Brush background = new SolidBrush(BackColor))
-                        g.FillEllipse(background, m_Pie);
+                        g.FillEllipse(background, pie);
                 }
                 float start = 0;
                 for (int i = 0; i < m_Series.Length; i++)
@@ -99,7 +98,7 @@ namespace VFramework.Components
                     if (d > 0)
                         color = ControlPaint.Dark(color);
                     using (Brush brush = new SolidBrush(Color.FromArgb(Alpha, color)))
-                        g.FillPie(brush, m_Pie.X, m_Pie.Y + d, m_Pie.Width, m_Pie.Height, start, sweep);
+                        g.FillPie(brush, pie.X, pie.Y + d, pie.Width, pie.Height, start, sweep);
                     start += sweep;
                 }
             }
@@ -110,32 +109,6 @@ namespace VFramework.Components
                     g.FillRectangle(brush, ClientSize.Width - legendWidth, y, Font.Height, Font.Height);
                 TextRenderer.DrawText(g, SliceText(m_Series[i]), Font, new Point((int)(ClientSize.Width - legendWidth) + Font.Height + 4, (int)y), ForeColor);
             }
-        }
-
-        protected override void OnMouseMove(MouseEventArgs e)
-        {
-            base.OnMouseMove(e);
-            if (ToolTips == null || m_Series == null || m_Pie.Width <= 0)
-                return;
-            double dx = (e.X - m_Pie.X - m_Pie.Width / 2) / (m_Pie.Width / 2);
-            double dy = (e.Y - m_Pie.Y - m_Pie.Height / 2) / (m_Pie.Height / 2);
-            string text = null;
-            if (dx * dx + dy * dy <= 1)
-            {
-                double angle = (Math.Atan2(dy, dx) * 180 / Math.PI + 360) % 360;
-                double total = m_Series.Sum(s => s.Total), start = 0;
-                foreach (VChartSeries series in m_Series)
-                {
-                    start += 360 * series.Total / total;
-                    if (angle < start)
-                    {
-                        text = SliceText(series);
-                        break;
-                    }
-                }
-            }
-            if (ToolTips.GetToolTip(this) != (text ?? ""))
-                ToolTips.SetToolTip(this, text);
         }
 
         /// <summary>
