@@ -86,19 +86,31 @@ public class StatisticsTests
     {
         VLocalizableDatabase database = Database();
         database.Tables["Sale Details"].Rows.Add("B1", "Bread", 3f, 6m, TwoYearsAgo);
-        Form form = Open(database);
-        try
+        database.Tables["Sales"].Rows.Add("C1", 6m, TwoYearsAgo);
+        string[] quantity = { "Bread=3" }, income = { "Bread=" + 6.0.ToString("C") }, paid = { "C1=" + 6.0.ToString("C") };
+        // Each tab of this screen, and of the older one in namespace Statistics.
+        foreach (var (module, tabs) in new (VFramework.VModule, string[][])[] { (new VStatistics(), new[] { quantity, income, paid }), (new Statistics.VStatistics(), new[] { quantity, paid }) })
         {
-            ComboBox period = UI.Find<ComboBox>(form, "psPeriod");
-            Assert.Equal(new[] { "Bread=3" }, Slices(form));
-            period.SelectedIndex = 2;
-            Assert.Empty(Slices(form));
-            period.SelectedIndex = 3;
-            Assert.Equal(new[] { "Bread=3" }, Slices(form));
-        }
-        finally
-        {
-            form.Close();
+            module.DataSet = database;
+            module.Show();
+            Form form = Application.OpenForms.Cast<Form>().Last();
+            try
+            {
+                ComboBox period = UI.Find<ComboBox>(form, "psPeriod");
+                for (int tab = 0; tab < tabs.Length; tab++)
+                {
+                    UI.Find<TabControl>(form, "tab").SelectedIndex = tab;
+                    Assert.Equal(tabs[tab], Slices(form));
+                    period.SelectedIndex = 2;
+                    Assert.Empty(Slices(form));
+                    period.SelectedIndex = 3;
+                    Assert.Equal(tabs[tab], Slices(form));
+                }
+            }
+            finally
+            {
+                form.Close();
+            }
         }
     }
 

@@ -149,10 +149,11 @@ namespace Statistics {
 			List<VProductInfo> products = new List<VProductInfo>();
 
 			int rowCount = this.m_ProductSalesQuantity.Count;
-			// An empty period clears the chart but leaves its Tag unchanged, so the same empty
-			// period is filtered again every time it is chosen.
+			// An empty period clears the chart and forgets the period it was drawn for, so that
+			// period is built again when it is chosen next.
 			if (rowCount == 0) {
 				pcProductsSoldQuantities.SetSeries(null);
+				pcProductsSoldQuantities.Tag = null;
 				return;
 			}
 
@@ -208,6 +209,7 @@ namespace Statistics {
 			int rowCount = this.m_CustomersIncomeFrom.Count;
 			if (rowCount == 0) {
 				pcCustomersIncomeFrom.SetSeries(null);
+				pcCustomersIncomeFrom.Tag = null;
 				return;
 			}
 
