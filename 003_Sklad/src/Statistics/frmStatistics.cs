@@ -13,8 +13,9 @@ namespace Statistics {
 
 		const int TopRecordCount = 10;
 		/// <summary>
-		/// Both dates are formatted with the DataView's # date literal syntax; the upper bound is
-		/// exclusive, so a sale exactly at toDate is not counted.
+		/// Both dates are formatted with the DataView's # date literal syntax, in the invariant
+		/// culture that it reads them in; the upper bound is exclusive, so a sale exactly at toDate
+		/// is not counted.
 		/// </summary>
 		const string FilterTemplate = "[Date] >= #{0:yyyy-MM-dd HH:mm:ss}# AND [Date] < #{1:yyyy-MM-dd HH:mm:ss}#";
 
@@ -128,9 +129,9 @@ namespace Statistics {
 						return;
 					}
 				}
-				// A range starting in January and ending in the last month of the same year is
-				// shown as the year; the days are not checked here.
-				if (month == 1 && uiCulture.Calendar.GetMonthsInYear(year) == month2) {
+				// A range from 1 January to the last day of the same year's last month is shown as
+				// the year.
+				if (month == 1 && day == 1 && uiCulture.Calendar.GetMonthsInYear(year) == month2 && uiCulture.Calendar.GetDaysInMonth(year2, month2) == day2) {
 					this.lblPeriod.Text = VLoc.Get("Year") + ": " + year;
 					return;
 				}
@@ -144,7 +145,7 @@ namespace Statistics {
 				return;
 			}
 
-			this.m_ProductSalesQuantity.RowFilter = string.Format(FilterTemplate, fromDate, toDate);
+			this.m_ProductSalesQuantity.RowFilter = string.Format(CultureInfo.InvariantCulture, FilterTemplate, fromDate, toDate);
 			VProductInfo productInfo = null;
 			List<VProductInfo> products = new List<VProductInfo>();
 
@@ -202,7 +203,7 @@ namespace Statistics {
 				return;
 			}
 
-			this.m_CustomersIncomeFrom.RowFilter = string.Format(FilterTemplate, fromDate, toDate);
+			this.m_CustomersIncomeFrom.RowFilter = string.Format(CultureInfo.InvariantCulture, FilterTemplate, fromDate, toDate);
 			VCustomerInfo incomeInfo = null;
 			List<VCustomerInfo> incomes = new List<VCustomerInfo>();
 

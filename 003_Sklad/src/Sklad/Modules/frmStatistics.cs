@@ -120,7 +120,7 @@ namespace Sklad.Modules
             if (IsChartValid(pcProductsSoldQuantities, fromDate, toDate)) { return; }
 
             // The start date is inclusive and the end date exclusive.
-            m_ProductSoldQuantityView.RowFilter = string.Format("[Date] >= #{0:yyyy-MM-dd HH:mm:ss}# AND [Date] < #{1:yyyy-MM-dd HH:mm:ss}#", fromDate, toDate);
+            m_ProductSoldQuantityView.RowFilter = string.Format(CultureInfo.InvariantCulture, "[Date] >= #{0:yyyy-MM-dd HH:mm:ss}# AND [Date] < #{1:yyyy-MM-dd HH:mm:ss}#", fromDate, toDate);
 
             VProductInfo record = null;
             List<VProductInfo> records = new List<VProductInfo>();
@@ -184,7 +184,7 @@ namespace Sklad.Modules
         {
             if (IsChartValid(pcProductsIncomeFrom, fromDate, toDate)) { return; }
 
-            m_ProductsIncomeFromView.RowFilter = string.Format("[Date] >= #{0:yyyy-MM-dd HH:mm:ss}# AND [Date] < #{1:yyyy-MM-dd HH:mm:ss}#", fromDate, toDate);
+            m_ProductsIncomeFromView.RowFilter = string.Format(CultureInfo.InvariantCulture, "[Date] >= #{0:yyyy-MM-dd HH:mm:ss}# AND [Date] < #{1:yyyy-MM-dd HH:mm:ss}#", fromDate, toDate);
 
             VProductInfo record = null;
             List<VProductInfo> records = new List<VProductInfo>();
@@ -245,7 +245,7 @@ namespace Sklad.Modules
         {
             if (IsChartValid(pcCustomersIncomeFrom, fromDate, toDate)) { return; }
 
-            m_CustomersIncomeFromView.RowFilter = string.Format("[Date] >= #{0:yyyy-MM-dd HH:mm:ss}# AND [Date] < #{1:yyyy-MM-dd HH:mm:ss}#", fromDate, toDate);
+            m_CustomersIncomeFromView.RowFilter = string.Format(CultureInfo.InvariantCulture, "[Date] >= #{0:yyyy-MM-dd HH:mm:ss}# AND [Date] < #{1:yyyy-MM-dd HH:mm:ss}#", fromDate, toDate);
 
             VCustomerInfo record = null;
             List<VCustomerInfo> records = new List<VCustomerInfo>();
@@ -363,10 +363,10 @@ namespace Sklad.Modules
                         return;
                     }
                 }
-                else if (fromMonth == 1 && (culture.Calendar.GetMonthsInYear(fromYear) == toMonth))
+                else if (fromMonth == 1 && fromDay == 1 && (culture.Calendar.GetMonthsInYear(fromYear) == toMonth) && (culture.Calendar.GetDaysInMonth(toYear, toMonth) == toDay))
                 {
-                    // Reached when the range runs from January to the year's last month; days are
-                    // not checked here.
+                    // Reached when the range runs from 1 January to the last day of the year's
+                    // last month.
                     lblPeriod.Text = VLoc.Get("Year") + ": " + fromYear;
                     return;
                 }
