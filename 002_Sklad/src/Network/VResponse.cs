@@ -174,7 +174,7 @@ namespace Sklad.Network
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return Barcode == null ? 0 : Barcode.GetHashCode();
 		}
 	}
 
