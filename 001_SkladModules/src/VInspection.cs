@@ -22,7 +22,7 @@ namespace Sklad.Modules
         }
         protected override ModuleForm CreateForm()
         {
-            frmSelectType frmSelectType1 = new frmSelectType();
+            using frmSelectType frmSelectType1 = new frmSelectType();
             // Cancelling or closing the dialog yields null, so no inspection screen opens.
             if (frmSelectType1.ShowDialog() != DialogResult.OK)
             {
