@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Sklad.Modules;
+using VFramework;
 using VFramework.Database;
 using Xunit;
 
@@ -33,9 +34,10 @@ public class StatisticsTests
         return slices;
     }
 
-    private static Form Open(VLocalizableDatabase database)
+    private static Form Open(VModule module, VLocalizableDatabase database)
     {
-        new VStatistics { DataSet = database }.Show();
+        module.DataSet = database;
+        module.Show();
         return Application.OpenForms.Cast<Form>().Last();
     }
 
@@ -58,7 +60,7 @@ public class StatisticsTests
         database.Tables["Sale Details"].Rows.Add("B1", "P1", 100f, 1000m, TwoYearsAgo);
         database.Tables["Sales"].Rows.Add("C1", 20m, Noon);
         database.Tables["Sales"].Rows.Add("C2", 1000m, TwoYearsAgo);
-        Form form = Open(database);
+        Form form = Open(new VStatistics(), database);
         try
         {
             Assert.Equal("The whole period", UI.Find<Label>(form, "lblPeriod").Text);
@@ -89,11 +91,9 @@ public class StatisticsTests
         database.Tables["Sales"].Rows.Add("C1", 6m, TwoYearsAgo);
         string[] quantity = { "Bread=3" }, income = { "Bread=" + 6.0.ToString("C") }, paid = { "C1=" + 6.0.ToString("C") };
         // Each tab of this screen, and of the older one in namespace Statistics.
-        foreach (var (module, tabs) in new (VFramework.VModule, string[][])[] { (new VStatistics(), new[] { quantity, income, paid }), (new Statistics.VStatistics(), new[] { quantity, paid }) })
+        foreach (var (module, tabs) in new (VModule, string[][])[] { (new VStatistics(), new[] { quantity, income, paid }), (new Statistics.VStatistics(), new[] { quantity, paid }) })
         {
-            module.DataSet = database;
-            module.Show();
-            Form form = Application.OpenForms.Cast<Form>().Last();
+            Form form = Open(module, database);
             try
             {
                 ComboBox period = UI.Find<ComboBox>(form, "psPeriod");
@@ -117,7 +117,7 @@ public class StatisticsTests
     [Fact]
     public void EachPeriodIsCaptionedByItsSpan()
     {
-        Form form = Open(Database());
+        Form form = Open(new VStatistics(), Database());
         try
         {
             ComboBox period = UI.Find<ComboBox>(form, "psPeriod");
