@@ -177,24 +177,23 @@ namespace Statistics {
 
 			// Holds at most ten named slices plus one "Other" slice; fewer products give exactly
 			// one slice each, e.g. 4 products give 4 slices and no "Other".
-			VChartSeries[] budget = new VChartSeries[Math.Min(rowCount, TopRecordCount + 1)];
+			VChartSeries[] series = new VChartSeries[Math.Min(rowCount, TopRecordCount + 1)];
 			for (int i = 0; i < rowCount; i++) {
 				productInfo = products[i];
 				if (i < TopRecordCount) {
-					budget[i] = new VChartSeries(productInfo.Name);
-					budget[i].Data.Add(productInfo.Quantity);
+					series[i] = new VChartSeries(productInfo.Name);
+					series[i].Data.Add(productInfo.Quantity);
 				} else if (i == TopRecordCount) {
-					budget[i] = new VChartSeries(VLoc.Get("Other"));
-					budget[i].Data.Add(productInfo.Quantity);
+					series[i] = new VChartSeries(VLoc.Get("Other"));
+					series[i].Data.Add(productInfo.Quantity);
 				} else {
 					// Ranks beyond the tenth are added into the "Other" slice, e.g. ranks 11, 12
 					// and 13 with 5, 3 and 2 give one slice of 10.
-					List<double> data = budget[TopRecordCount].Data;
-					data[0] = data[0] + productInfo.Quantity;
+					series[TopRecordCount].Data[0] += productInfo.Quantity;
 				}
 			}
 
-			pcProductsSoldQuantities.SetSeries(budget);
+			pcProductsSoldQuantities.SetSeries(series);
 			this.pcProductsSoldQuantities.Tag = new VPeriodInfo(fromDate, toDate);
 		}
 
@@ -235,15 +234,15 @@ namespace Statistics {
 			// "Other" total is not affected by repeated rounding.
 			bool hasOthers = false;
 			decimal othersPaid = 0;
-			VChartSeries[] budget = new VChartSeries[Math.Min(rowCount, TopRecordCount + 1)];
+			VChartSeries[] series = new VChartSeries[Math.Min(rowCount, TopRecordCount + 1)];
 			for (int i = 0; i < rowCount; i++) {
 				incomeInfo = incomes[i];
 				if (i < TopRecordCount) {
-					budget[i] = new VChartSeries(incomeInfo.Name);
-					budget[i].Data.Add((double)incomeInfo.Paid);
+					series[i] = new VChartSeries(incomeInfo.Name);
+					series[i].Data.Add((double)incomeInfo.Paid);
 				} else if (i == TopRecordCount) {
-					budget[i] = new VChartSeries(VLoc.Get("Other"));
-					budget[i].Data.Add((double)incomeInfo.Paid);
+					series[i] = new VChartSeries(VLoc.Get("Other"));
+					series[i].Data.Add((double)incomeInfo.Paid);
 				} else {
 					hasOthers = true;
 					othersPaid += incomeInfo.Paid;
@@ -251,11 +250,10 @@ namespace Statistics {
 			}
 
 			if (hasOthers) {
-				List<double> data = budget[TopRecordCount].Data;
-				data[0] = data[0] + (double)othersPaid;
+				series[TopRecordCount].Data[0] += (double)othersPaid;
 			}
 
-			pcCustomersIncomeFrom.SetSeries(budget);
+			pcCustomersIncomeFrom.SetSeries(series);
 			this.pcCustomersIncomeFrom.Tag = new VPeriodInfo(fromDate, toDate);
 		}
 
