@@ -22,16 +22,16 @@ namespace Sklad.Modules
         }
         protected override ModuleForm CreateForm()
         {
-            using frmSelectType frmSelectType1 = new frmSelectType();
+            using frmSelectType selectTypeDialog = new frmSelectType();
             // Cancelling or closing the dialog yields null, so no inspection screen opens.
-            if (frmSelectType1.ShowDialog() != DialogResult.OK)
+            if (selectTypeDialog.ShowDialog() != DialogResult.OK)
             {
                 return null;
             }
             else
             {
                 // The clicked button's handler set InspectionType before the dialog closed.
-                return new frmInspection(frmSelectType1.InspectionType);
+                return new frmInspection(selectTypeDialog.InspectionType);
             }
         }
     }
