@@ -3,7 +3,7 @@ using VFramework;
 namespace Sklad.Modules
 {
     /// <summary>
-    ///Ització grafikų modulis.
+    /// Statistikos grafikų modulis.
     /// </summary>
     public class VStatistics : VModule
     {
