@@ -55,7 +55,7 @@ namespace VFramework.Components
         /// <summary>
         /// The calendar's bounds, which the period selector gives for the whole period.
         /// </summary>
-        public static readonly DateTime MinDate = new DateTime(1753, 1, 1);
-        public static readonly DateTime MaxDate = new DateTime(9998, 12, 31);
+        public static readonly DateTime MinDate = DateTimePicker.MinimumDateTime;
+        public static readonly DateTime MaxDate = DateTimePicker.MaximumDateTime;
     }
 }
