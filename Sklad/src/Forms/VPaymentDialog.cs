@@ -21,10 +21,10 @@ namespace Sklad.Forms
             do
             {
                 string verificationText = showDontAskAgainCheckBox ? VLoc.Get("Don't ask again") : null;
-                object obj = VInputBox.Show(VLoc.Get("Amount paid"), verificationText, typeof(decimal), total);
-                if (obj == null)
+                object input = VInputBox.Show(VLoc.Get("Amount paid"), verificationText, typeof(decimal), total);
+                if (input == null)
                     return decimal.MinValue;
-                paid = (decimal)obj;
+                paid = (decimal)input;
 
                 // Zero, or an underpayment the user confirms as partial, ends the loop; a refused
                 // underpayment asks again.
